@@ -14,6 +14,10 @@ public class AD : MonoBehaviour {
 	public AD() {
 	}
 
+	void Start () {
+		RequestBanner ();
+	}
+
 	private void RequestBanner () {
 		string adUnitId = "YOUR_AD_UNIT_ID";  
 

@@ -35,7 +35,6 @@ public class AIAnimal : MonoBehaviour {
 		getAnimationNames(GetComponent<Animation>());
 
 		waypoint = GameObject.FindGameObjectWithTag("wayPoint");
-		NextDest = Random.Range(0, waypoint.transform.childCount);
 
 		LevelData =(TrollyManagement ) FindObjectOfType(typeof(TrollyManagement));
 
@@ -62,6 +61,7 @@ public class AIAnimal : MonoBehaviour {
 				waypoint = wayPoint;
 			}
 		}
+		NextDest = Random.Range(0, waypoint.transform.childCount);
 	}
 
 	// Update is called once per frame

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Damages a deer only if one of the attack clips is playing when the deer enters the trigger.
+/// Damages a deer only if the attack clip is playing when the deer enters the trigger.
 /// Otherwise attack() must be called later while the deer is still inside.
 /// </summary>
 public class Lion : MonoBehaviour {
@@ -29,7 +29,7 @@ public class Lion : MonoBehaviour {
             healthSystem = collider.gameObject.GetComponent<EnemyHealthSystem>();
             attackReady = true;
 
-            if (transform.GetComponentInChildren<Animation>().IsPlaying("Lion_Attack2") || transform.GetComponentInChildren<Animation>().IsPlaying("Lion_Attack"))
+            if (transform.GetComponentInChildren<Animation>().IsPlaying("bear_attack"))
             {
                 attack();
             }

@@ -9,6 +9,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
 	public CarSelection carSelection;
 	public LevelSelection levelselection;
 	public AudioSource bgSound;
+	public AudioSource clickAudio;
 	public static int TotalScore;
 	public Flying_Camera flyingCamera;
 	public Text score;
@@ -74,6 +75,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
 
 	public void clickSound()
 	{
+		clickAudio.Play();
 	}
 	public void Quit_app()
 	{
@@ -87,9 +89,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Escape) && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Debug.Log(PlayerPrefs.GetInt("UINumber"));
-				// Target 3 is assigned first, so the following check always finds it set and takes
-				// the else branch, going back to the saved menu target.
-				flyingCamera.currentMount = flyingCamera.alltarget[3];
+				// Escape goes to target 3, the exit warning, and pressed there back to the saved menu target.
 				if(flyingCamera.currentMount != flyingCamera.alltarget[3])
 				{
 					flyingCamera.currentMount = flyingCamera.alltarget[3];
