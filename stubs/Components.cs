@@ -50,9 +50,10 @@ namespace UnityEngine
 
         internal override void Step(float deltaTime)
         {
+            if (!moving)
+                return;
             Vector3 toGo = destination - transform.position;
-            if (moving)
-                transform.position = toGo.magnitude <= speed * deltaTime ? destination : transform.position + toGo.normalized * (speed * deltaTime);
+            transform.position = toGo.magnitude <= speed * deltaTime ? destination : transform.position + toGo.normalized * (speed * deltaTime);
         }
     }
 

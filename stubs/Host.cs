@@ -43,7 +43,8 @@ namespace UnityEngine
         {
             bool loading = Application.isLoadingLevel;
             GUI.drawn.Clear();
-            MonoBehaviour[] behaviours = Components().OfType<MonoBehaviour>().ToArray();
+            Component[] components = Components().ToArray();
+            MonoBehaviour[] behaviours = components.OfType<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour b in behaviours.Where(b => !b.awoken))
             {
                 b.awoken = true;
@@ -58,7 +59,7 @@ namespace UnityEngine
                 Call(b, "Update");
             foreach (MonoBehaviour b in behaviours)
                 Call(b, "FixedUpdate");
-            foreach (Component c in Components())
+            foreach (Component c in components)
                 c.Step(Time.deltaTime);
             foreach (var c in coroutines.ToArray())
             {
