@@ -43,7 +43,9 @@ public class AD : MonoBehaviour {
 		string adUnitId = "YOUR_AD_UNIT_ID";  
 
 		// An interstitial object is single use, so call this again to load another after one is
-		// shown.
+		// shown. The previous one is destroyed first.
+		if (interstitial != null)
+			interstitial.Destroy ();
 		interstitial = new InterstitialAd (adUnitId);
 
 		// Register for ad events.

@@ -67,9 +67,9 @@ public class AIAnimal : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (playerOnSight == false && dead == false) {
-			// A new target is set only within 0.5 units of the current one. The index wraps, so
-			// with 4 children it goes 3 -> 0.
-			if (agent.remainingDistance < 0.5f) {
+			// A new target is set only within 0.5 units of the current one, once its path is ready.
+			// The index wraps, so with 4 children it goes 3 -> 0.
+			if (!agent.pathPending && agent.remainingDistance < 0.5f) {
 				agent.SetDestination (waypoint.transform.GetChild(NextDest).transform.position);
 				NextDest = (NextDest + 1) % waypoint.transform.childCount;
 			}

@@ -40,11 +40,11 @@ public class Lion : MonoBehaviour {
         if (collider.gameObject.tag == "deer")
         {
             Debug.Log(collider.gameObject.name);
-            if (healthSystem == null)
+            if (healthSystem == null || healthSystem != collider.gameObject.GetComponent<EnemyHealthSystem>())
                 return;
 
-            // Clears the deer's attackMove before dropping the reference, so a deer that has left
-            // keeps no attack value.
+            // Clears the leaving deer's attackMove before dropping the reference, so a deer that has
+            // left keeps no attack value. Another deer leaving changes nothing.
             healthSystem.attackMove = 0;
             healthSystem = null;
             attackReady = false;

@@ -75,8 +75,8 @@ IEnumerator startDelay()
 {
 	yield return new WaitForSeconds(1f);
 	startControll = true;
-	// start() fills Lion, rBody and LionSkin. Update and FixedUpdate return early until
-	// startControll is set, so they never touch these before this one-second delay ends.
+	// start() fills Lion, rBody, LionSkin and lion. Update, FixedUpdate and the button handlers return
+	// early until startControll is set, so they never touch these before this one-second delay ends.
 	start ();
 }
      
@@ -189,6 +189,9 @@ void jump()
      // the pivot is that close to the ground.
      if (jumpInput > 0 && Grounded())
      {
+         // While the input is held, the attack starts once; attacked holds it back until jumpedWait ends.
+         if (attacked)
+             return;
          lionaudiocontrol = GetComponent<GamePlay>().PlayerVehicle.GetComponent<lionAudioControl>();
          lionaudiocontrol.lionAudioSource.clip = lionaudiocontrol.lionSound_2;
          lionaudiocontrol.lionAudioSource.loop = false;
@@ -215,6 +218,7 @@ void jump()
 }
 
 public void JumpInput (BaseEventData eventData){
+	if(!startControll) return;
 	// When the attack is ready, jumpAxis stays at 1 until JumpInputDone, so jump() sees the input
 	// in FixedUpdate.
 	if(lion.attackReady){
@@ -241,6 +245,7 @@ public void JumpInputDone (BaseEventData eventData){
 }
 
 public void Attack_2 (BaseEventData eventData){
+	if(!startControll) return;
 	if(LionSkin.GetComponent<Animation>().IsPlaying("bear_attack")){
 		return;
 	}
@@ -282,6 +287,7 @@ public void MoveEnd(){
 	inputSetting.forwardAxis = 0f;
 	inputSetting.turnAxis = 0f;
 	moveSetting.currentVel = 0f;
+	if(!startControll) return;
 	LionSkin.GetComponent<Animation>().CrossFade("bear_ideal");
 	lionaudiocontrol = GetComponent<GamePlay>().PlayerVehicle.GetComponent<lionAudioControl>();
 	lionaudiocontrol.lionAudioSource.clip = null;

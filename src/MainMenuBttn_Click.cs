@@ -51,10 +51,13 @@ public class MainMenuBttn_Click : MonoBehaviour {
 				Debug.Log ("SCORE_TEXT=" + score);
 				score.text = "Score : " + TotalScore;
 
-				// Only unpauses audio; a saved "off" state leaves the pause as it is.
+				// Applies the saved sound state, 1 meaning off, to the audio and the button sprite.
 				if (PlayerPrefs.GetInt ("soundOnOff") == 0 && AudioListener.pause == true) {
 					AudioListener.pause = false;
+				} else if (PlayerPrefs.GetInt ("soundOnOff") == 1) {
+					AudioListener.pause = true;
 				}
+				soudnBttn.overrideSprite = soundBttnTexture[PlayerPrefs.GetInt ("soundOnOff")];
 
 	}
 	public void resetGame()

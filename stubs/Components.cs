@@ -39,6 +39,8 @@ namespace UnityEngine
         public Vector3 destination { get; private set; }
         bool moving;
 
+        // The straight path is ready as soon as it is asked for.
+        public bool pathPending { get { return false; } }
         public float remainingDistance { get { return moving ? Vector3.Distance(transform.position, destination) : 0f; } }
         public bool SetDestination(Vector3 target)
         {

@@ -65,5 +65,6 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Open();
         }
+        public void Destroy() { loaded = false; }
     }
 }

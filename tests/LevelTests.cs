@@ -82,6 +82,11 @@ public class LevelTests {
 		level.controll.Attack_2(null);
 		Host.Run(0.6f);
 		Assert.Equal(1f, deer.health);
+		Host.Run(1f);
+		DeerInRange(0);
+		level.controll.JumpInput(null);
+		Host.Run(0.9f);
+		Assert.False(level.bearAnimation.IsPlaying("bear_attack"));
 	}
 
 	[Fact]
