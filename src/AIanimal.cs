@@ -40,14 +40,6 @@ public class AIAnimal : MonoBehaviour {
 
 
 		waypoints = GameObject.FindGameObjectsWithTag("wayPoint");
-
-		waypoints = GameObject.FindGameObjectsWithTag("wayPoint");
-
-		waypoints = GameObject.FindGameObjectsWithTag("wayPoint");
-
-		waypoints = GameObject.FindGameObjectsWithTag("wayPoint");
-
-		waypoints = GameObject.FindGameObjectsWithTag("wayPoint");
 	
 		// Group names must be "<name>_<number>", or int.Parse throws. The group whose number
 		// equals waypointsNumber is used. With no match, the first tagged group stays.

@@ -89,7 +89,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape) && Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Debug.Log(PlayerPrefs.GetInt("UINumber"));
 				// Escape goes to target 3, the exit warning, and pressed there back to the saved menu target.
