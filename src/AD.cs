@@ -11,9 +11,6 @@ public class AD : MonoBehaviour {
 	public BannerView bannerView; 
 	public InterstitialAd interstitial;
 
-	public AD() {
-	}
-
 	void Start () {
 		RequestBanner ();
 	}

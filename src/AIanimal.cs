@@ -81,13 +81,13 @@ public class AIAnimal : MonoBehaviour {
                 Vector3 dirToPlayer = transform.position - Player.transform.position;
                 // Targets a point 8 units from the player on the animal's side. With the player at
                 // the origin and the animal at (2,0,0), the target is (8,0,0).
-                agent.SetDestination(Player.transform.position + dirToPlayer.normalized * (8));
+                agent.SetDestination(Player.transform.position + dirToPlayer.normalized * 8);
             }
             else if(type == AnimalType.attack)
             {
 				Vector3 dirToPlayer = Player.transform.position - transform.position;
 				// Stops 1.5 units short of the player, on the animal's side.
-				agent.SetDestination(Player.transform.position - dirToPlayer.normalized * (1.5f));
+				agent.SetDestination(Player.transform.position - dirToPlayer.normalized * 1.5f);
 			}
 			
 			if(agent.remainingDistance >0.5f)

@@ -6,7 +6,6 @@ using System.Collections;
 public class LionControll : MonoBehaviour
 {
 public float attacMode;
-private float dist;
 [System.Serializable]
 public class MoveSettings
 {
@@ -212,7 +211,7 @@ void jump()
      {
          velocity.y -= physSetting.downAccel;
          // The push is reduced by downAccel only while it is positive; otherwise it is set to 0.
-         moveSetting.jumpForwardVel = (moveSetting.jumpForwardVel > 0f) ? moveSetting.jumpForwardVel = moveSetting.jumpForwardVel - physSetting.downAccel : 0f;
+         moveSetting.jumpForwardVel = (moveSetting.jumpForwardVel > 0f) ? moveSetting.jumpForwardVel - physSetting.downAccel : 0f;
          
      } 
 }

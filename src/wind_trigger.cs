@@ -35,7 +35,6 @@ public class wind_trigger : MonoBehaviour {
 
     IEnumerator enemy()
     {
-        GameObject ob4 = GameObject.Find("Boom");
         GameObject ob = GameObject.Find("Power");
         yield return new WaitForSeconds(0.01f);
         Destroy(ob);
