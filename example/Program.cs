@@ -18,41 +18,41 @@ public static class Program {
 		Scenes.Menu menu = Scenes.BuildMenu();
 		MainMenuBttn_Click buttons = menu.buttons;
 		Host.Frame();
-		Say("1 menu", "'" + buttons.score.text + "', music volume " + buttons.bgSound.volume + ", _isLoginOnce " + PlayerPrefs.GetString("_isLoginOnce") + ", UINumber " + PlayerPrefs.GetInt("UINumber"));
+		Say("menu", "'" + buttons.score.text + "', music volume " + buttons.bgSound.volume + ", _isLoginOnce " + PlayerPrefs.GetString("_isLoginOnce") + ", UINumber " + PlayerPrefs.GetInt("UINumber"));
 
 		for (int i = 0; i < 2; i++) {
 			buttons.soundOnOff();
-			Say("2 sounds", "sound button: paused " + AudioListener.pause + ", sprite " + buttons.soudnBttn.overrideSprite.name + ", soundOnOff " + PlayerPrefs.GetInt("soundOnOff"));
+			Say("sounds", "sound button: paused " + AudioListener.pause + ", sprite " + buttons.soudnBttn.overrideSprite.name + ", soundOnOff " + PlayerPrefs.GetInt("soundOnOff"));
 		}
 		buttons.clickSound();
-		Say("2 sounds", "click: " + buttons.clickAudio.clip.name + " playing " + buttons.clickAudio.isPlaying);
+		Say("sounds", "click: " + buttons.clickAudio.clip.name + " playing " + buttons.clickAudio.isPlaying);
 
 		buttons.setMenuNumber(2);
 		for (int i = 0; i < 2; i++) {
 			Input.PressKey(KeyCode.Escape);
 			Host.Run(2f);
-			Say("4 camera", "Escape: mount " + menu.flyingCamera.currentMount.name + ", camera at " + menu.flyingCamera.transform.position);
+			Say("camera", "Escape: mount " + menu.flyingCamera.currentMount.name + ", camera at " + menu.flyingCamera.transform.position);
 		}
 		Input.PressKey(KeyCode.Escape);
 		Host.Frame();
 		buttons.warning_cancel();
 		Host.Run(2f);
-		Say("4 camera", "Escape, cancel: mount " + menu.flyingCamera.currentMount.name + ", camera at " + menu.flyingCamera.transform.position);
+		Say("camera", "Escape, cancel: mount " + menu.flyingCamera.currentMount.name + ", camera at " + menu.flyingCamera.transform.position);
 
 		PlayerPrefs.SetInt("TotalScore", 120);
 		PlayerPrefs.SetInt("car", 3);
 		buttons.carSelection.currentCar = 3;
 		timer.currentLevel = 7;
 		buttons.resetGame();
-		Say("3 reset", "TotalScore " + PlayerPrefs.GetInt("TotalScore") + ", '" + buttons.score.text + "', car " + buttons.carSelection.currentCar + ", level " + timer.currentLevel + ", _isLoginOnce " + PlayerPrefs.GetString("_isLoginOnce"));
+		Say("reset", "TotalScore " + PlayerPrefs.GetInt("TotalScore") + ", '" + buttons.score.text + "', car " + buttons.carSelection.currentCar + ", level " + timer.currentLevel + ", _isLoginOnce " + PlayerPrefs.GetString("_isLoginOnce"));
 
 		buttons.Moregames();
 		buttons.Quit_app();
 		buttons.play();
-		Say("5 leave", "opened " + Application.openedURL + ", quit " + Application.quitRequested + ", level " + Application.loadedLevelName);
+		Say("leave", "opened " + Application.openedURL + ", quit " + Application.quitRequested + ", level " + Application.loadedLevelName);
 		for (int i = 0; i < 2; i++) {
 			Host.Frame();
-			Say("6 loading", "loading " + Application.isLoadingLevel + ", drawn " + GUI.drawn.Count + (GUI.drawn.Count > 0 ? " " + GUI.drawn[0].image.name + " " + GUI.drawn[0].position.width + "x" + GUI.drawn[0].position.height : "") + ", screen kept " + (menu.loading != null) + ", menu kept " + (buttons != null));
+			Say("loading", "loading " + Application.isLoadingLevel + ", drawn " + GUI.drawn.Count + (GUI.drawn.Count > 0 ? " " + GUI.drawn[0].image.name + " " + GUI.drawn[0].position.width + "x" + GUI.drawn[0].position.height : "") + ", screen kept " + (menu.loading != null) + ", menu kept " + (buttons != null));
 		}
 
 		timer.currentLevel = 10;
@@ -60,32 +60,32 @@ public static class Program {
 		Transform bear = level.bear.transform;
 		AudioSource bearSound = level.sounds.lionAudioSource;
 		Host.Frame();
-		Say("11 clock", "level 11: " + timer.timeLeft + " s left, shows " + level.clock.text);
-		Say("13 ads", "banner " + level.ad.bannerView);
+		Say("clock", "level 11: " + timer.timeLeft + " s left, shows " + level.clock.text);
+		Say("ads", "banner " + level.ad.bannerView);
 		Host.Run(1.2f);
 		level.controll.Move(new Vector2(0, 1));
 		Host.Run(1f);
-		Say("7 bear", "stick forward: at " + bear.position + ", run clip " + level.bearAnimation.IsPlaying("bear_run") + ", sound " + bearSound.clip.name + " loop " + bearSound.loop);
+		Say("bear", "stick forward: at " + bear.position + ", run clip " + level.bearAnimation.IsPlaying("bear_run") + ", sound " + bearSound.clip.name + " loop " + bearSound.loop);
 		level.controll.Move(new Vector2(0.6f, 0.8f));
 		Host.Run(0.5f);
-		Say("7 bear", "stick forward right: at " + bear.position + ", rotation " + bear.rotation);
+		Say("bear", "stick forward right: at " + bear.position + ", rotation " + bear.rotation);
 		level.controll.Move(new Vector2(0, -1));
 		Host.Run(0.5f);
-		Say("7 bear", "stick back: at " + bear.position);
+		Say("bear", "stick back: at " + bear.position);
 		level.controll.MoveEnd();
 		Host.Run(0.5f);
-		Say("7 bear", "released: at " + bear.position + ", idle clip " + level.bearAnimation.IsPlaying("bear_ideal") + ", sound " + bearSound.clip);
+		Say("bear", "released: at " + bear.position + ", idle clip " + level.bearAnimation.IsPlaying("bear_ideal") + ", sound " + bearSound.clip);
 
 		AIAnimal hunter = level.deer[1];
-		Say("10 deer AI", hunter.name + " patrols path_2 toward " + hunter.GetComponent<NavMeshAgent>().destination + " at " + hunter.GetComponent<NavMeshAgent>().speed);
+		Say("deer AI", hunter.name + " patrols path_2 toward " + hunter.GetComponent<NavMeshAgent>().destination + " at " + hunter.GetComponent<NavMeshAgent>().speed);
 		level.bear.SendMessage("OnTriggerEnter", hunter.GetComponent<Collider>());
 		level.controll.Attack_2(new BaseEventData());
 		level.bear.SendMessage("OnTriggerExit", hunter.GetComponent<Collider>());
 		Host.Run(0.5f);
 		float distance = Vector3.Distance(hunter.transform.position, bear.position);
 		Host.Run(1f);
-		Say("9 deer health", hunter.name + " left before the blow: health " + hunter.GetComponent<EnemyHealthSystem>().health + ", player on sight " + hunter.playerOnSight);
-		Say("10 deer AI", hunter.name + " (" + hunter.type + ") distance to the bear " + distance + " -> " + Vector3.Distance(hunter.transform.position, bear.position) + " at " + hunter.GetComponent<NavMeshAgent>().speed);
+		Say("deer health", hunter.name + " left before the blow: health " + hunter.GetComponent<EnemyHealthSystem>().health + ", player on sight " + hunter.playerOnSight);
+		Say("deer AI", hunter.name + " (" + hunter.type + ") distance to the bear " + distance + " -> " + Vector3.Distance(hunter.transform.position, bear.position) + " at " + hunter.GetComponent<NavMeshAgent>().speed);
 
 		AIAnimal deer = level.deer[0];
 		EnemyHealthSystem health = deer.GetComponent<EnemyHealthSystem>();
@@ -95,40 +95,40 @@ public static class Program {
 			level.controll.JumpInput(new BaseEventData());
 			Host.Run(0.1f);
 			level.controll.JumpInputDone(new BaseEventData());
-			Say("8 attack", "attack clip " + level.bearAnimation.IsPlaying("bear_attack") + ", sound " + bearSound.clip.name + ", effect " + (bear.FindChild("AttackEffect(Clone)") != null));
+			Say("attack", "attack clip " + level.bearAnimation.IsPlaying("bear_attack") + ", sound " + bearSound.clip.name + ", effect " + (bear.FindChild("AttackEffect(Clone)") != null));
 			level.controll.Attack_2(new BaseEventData());
 			Host.Run(0.6f);
-			Say("9 deer health", deer.name + " health " + health.health + " after an attack and a second press, player on sight " + deer.playerOnSight + ", dead " + deer.dead);
-			Say("10 deer AI", deer.name + " (" + deer.type + ") distance to the bear " + before + " -> " + Vector3.Distance(deer.transform.position, bear.position));
+			Say("deer health", deer.name + " health " + health.health + " after an attack and a second press, player on sight " + deer.playerOnSight + ", dead " + deer.dead);
+			Say("deer AI", deer.name + " (" + deer.type + ") distance to the bear " + before + " -> " + Vector3.Distance(deer.transform.position, bear.position));
 			Host.Run(0.5f);
 		}
 		Vector3 fallen = deer.transform.position;
-		Say("9 deer health", deer.name + " death clip " + deer.GetComponent<Animation>().IsPlaying("deer_death"));
+		Say("deer health", deer.name + " death clip " + deer.GetComponent<Animation>().IsPlaying("deer_death"));
 		Host.Run(1f);
-		Say("10 deer AI", deer.name + " dead, 1 s later moved " + Vector3.Distance(fallen, deer.transform.position));
+		Say("deer AI", deer.name + " dead, 1 s later moved " + Vector3.Distance(fallen, deer.transform.position));
 
 		float clock = timer.timeLeft;
 		for (int i = 0; i < 2; i++)
 			level.pickup.gameObject.SendMessage("OnTriggerEnter", level.bear.GetComponent<Collider>());
 		Host.Frame();
-		Say("12 pickup", "touched twice: clock " + clock + " -> " + timer.timeLeft + ", sound " + level.pickup.GetComponent<AudioSource>().enabled + ", effect on " + level.pickup.timeP.transform.parent.name + ", old effect gone " + (level.pickup.time_P_old == null) + ", collider " + level.pickup.GetComponent<Collider>().enabled + ", Boom particles playing " + level.boom.transform.GetChild(1).GetComponent<ParticleSystem>().isPlaying);
+		Say("pickup", "touched twice: clock " + clock + " -> " + timer.timeLeft + ", sound " + level.pickup.GetComponent<AudioSource>().enabled + ", effect on " + level.pickup.timeP.transform.parent.name + ", old effect gone " + (level.pickup.time_P_old == null) + ", collider " + level.pickup.GetComponent<Collider>().enabled + ", Boom particles playing " + level.boom.transform.GetChild(1).GetComponent<ParticleSystem>().isPlaying);
 		Host.Run(2f);
-		Say("12 pickup", "2 s later: effect gone " + (level.pickup.timeP == null));
+		Say("pickup", "2 s later: effect gone " + (level.pickup.timeP == null));
 
 		level.ad.RequestInterstitial();
-		Say("13 ads", "interstitial loaded " + level.ad.interstitial.IsLoaded());
+		Say("ads", "interstitial loaded " + level.ad.interstitial.IsLoaded());
 		for (int i = 0; i < 2; i++) {
 			level.ad.ShowInterstitial();
-			Say("13 ads", "after show: loaded " + level.ad.interstitial.IsLoaded());
+			Say("ads", "after show: loaded " + level.ad.interstitial.IsLoaded());
 		}
 
 		for (int i = 0; i < 20000 && GamePlay.GameStart; i++)
 			Host.Frame();
 		Host.Run(1f);
-		Say("11 clock", "ran out: shows " + level.clock.text + ", play " + GamePlay.GameStart + ", more-time panel " + level.moreTimePanel.activeInHierarchy);
+		Say("clock", "ran out: shows " + level.clock.text + ", play " + GamePlay.GameStart + ", more-time panel " + level.moreTimePanel.activeInHierarchy);
 		Vector3 stopped = bear.position;
 		level.controll.Move(new Vector2(0, 1));
 		Host.Run(1f);
-		Say("7 bear", "stick forward after time up: at " + stopped + " -> " + bear.position);
+		Say("bear", "stick forward after time up: at " + stopped + " -> " + bear.position);
 	}
 }
